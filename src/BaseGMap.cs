@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.ComponentModel.Design.Serialization;
 using Subgurim.Controls.GoogleMaps;
+using Subgurim.Util.Premier;
 
 
 

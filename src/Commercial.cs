@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using Subgurim.Web;
 
 namespace Subgurim.Controles
 {

@@ -16,6 +16,7 @@ using System.Web.UI;
 using System.Web.UI.Design;
 using Subgurim.Controls;
 using Subgurim.Controls.GoogleMaps;
+using Subgurim.Util.Premier;
 using Subgurim.Helpers;
 using Subgurim.Web;
 using Subgurim.Controles;

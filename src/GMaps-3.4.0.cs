@@ -927,21 +927,6 @@ namespace Subgurim.Controles
     #region Enum
 
     /// <summary>
-    /// Used inside GGoogleBar to set list which results will be supressed or not
-    /// </summary>
-    public enum GGoogleBarResultListEnum { none, inline, supress }
-
-    /// <summary>
-    /// Used inside GGoogleBar to set a LinkTarget
-    /// </summary>
-    public enum GGoogleBarLinkTargetEnum { none, _blank, _parent, _self, _top }
-
-    /// <summary>
-    /// Used inside GGoogleBar to set a ListingType
-    /// </summary>
-    public enum GGoogleBarListingTypes { none, blended, kmlonly, localonly }
-
-    /// <summary>
     /// Used inside GOverlay to set cursors 
     /// </summary> 
    public  enum cursor { none, auto, crosshair, Default, pointer, hand, wait, text, help, move }

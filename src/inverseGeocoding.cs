@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using Subgurim.Controles;
 using System.Xml;
 using Subgurim.Web;
+using Subgurim.Util.Geocoder;
 
 namespace Subgurim.Controles
 {

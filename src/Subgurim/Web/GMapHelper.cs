@@ -11,6 +11,7 @@ using GMaps.Classes.Helpers;
 using Subgurim.Controles;
 using Subgurim.Controls.GoogleMaps;
 using Subgurim.Helpers;
+using Subgurim.Util.Premier;
 
 namespace Subgurim.Web {
     /// <summary>
