@@ -4,6 +4,7 @@ using System.Web.UI;
 
 namespace Subgurim.Controles
 {
+    [System.Serializable]
     public abstract class IGControl
     {
         private string _ID = string.Empty;

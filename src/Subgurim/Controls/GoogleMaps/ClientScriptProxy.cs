@@ -128,10 +128,19 @@ namespace Subgurim.Controls.GoogleMaps
             }
         }
 
+        /// <summary>
+        /// ScriptManager's static methods emit scripts only on a page that has a ScriptManager (so
+        /// under Mono); any other page registers through Page.ClientScript.
+        /// </summary>
+        private bool HasScriptManager(Control control)
+        {
+            return IsMsAjax && scriptManagerType.GetMethod("GetCurrent", new Type[] { typeof(Page) }).Invoke(null, new object[] { control.Page }) != null;
+        }
+
         private static MethodInfo RegisterClientScriptBlockMethod;
         public void RegisterClientScriptBlock(Control control, Type type, string key, string script, bool addScriptTags)
         {
-            if (IsMsAjax)
+            if (HasScriptManager(control))
             {
                 if (RegisterClientScriptBlockMethod == null)
                 {
@@ -151,7 +160,7 @@ namespace Subgurim.Controls.GoogleMaps
         private static MethodInfo RegisterStartupScriptMethod;
         public void RegisterStartupScript(Control control, Type type, string key, string script, bool addStartupTags)
         {
-            if (IsMsAjax)
+            if (HasScriptManager(control))
             {
                 if (RegisterStartupScriptMethod == null)
                 {
@@ -168,7 +177,7 @@ namespace Subgurim.Controls.GoogleMaps
         private static MethodInfo RegisterClientScriptIncludeMethod;
         public void RegisterClientScriptInclude(Control control, Type type, string key, string url)
         {
-            if (IsMsAjax)
+            if (HasScriptManager(control))
             {
                 if (RegisterClientScriptIncludeMethod == null)
                 {
@@ -185,7 +194,7 @@ namespace Subgurim.Controls.GoogleMaps
         private static MethodInfo RegisterClientScriptResourceMethod;
         public void RegisterClientScriptResource(Control control, Type type, string resourceName)
         {
-            if (IsMsAjax)
+            if (HasScriptManager(control))
             {
                 if (RegisterClientScriptResourceMethod == null)
                 {
@@ -220,7 +229,7 @@ namespace Subgurim.Controls.GoogleMaps
         private static MethodInfo RegisterHiddenFieldMethod;
         public void RegisterHiddenField(Control control, string hiddenFieldName, string hiddenFieldInitialValue)
         {
-            if (IsMsAjax)
+            if (HasScriptManager(control))
             {
                 if (RegisterHiddenFieldMethod == null)
                 {
@@ -240,7 +249,7 @@ namespace Subgurim.Controls.GoogleMaps
         /// </summary>
         public bool IsStartupScriptRegistered(Control control, Type type, string key)
         {
-            if (IsMsAjax)
+            if (HasScriptManager(control))
             {
                 return false;
             }
