@@ -7,8 +7,8 @@ namespace Subgurim.Controles
     {
         public enum GTypes
         {
-            Mars_Elevation,
             Mars_Visible,
+            Mars_Elevation,
             Mars_Infrared
         }
 
@@ -25,11 +25,12 @@ namespace Subgurim.Controles
         public static readonly string defaultType = "G_MARS_MAP_TYPES";
 
         /// <summary>
-        /// Indexed by the GTypes value, so entries must stay in enum order.
+        /// Indexed by the GTypes value, so entries must stay in enum order. Mars_Visible comes first,
+        /// as GMarsMap's default, since the map writes its type by number.
         /// </summary>
         private static readonly string[] maptypes = {
-            "G_MARS_ELEVATION_MAP",
             "G_MARS_VISIBLE_MAP",
+            "G_MARS_ELEVATION_MAP",
             "G_MARS_INFRARED_MAP"
         };
 
