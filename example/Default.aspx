@@ -14,6 +14,14 @@
         GMap1.Add(new GPolyline(new List<GLatLng> { madrid, new GLatLng(41.3874, 2.1686) }));
     }
 
+    protected void Find_Click(object sender, EventArgs e)
+    {
+        GeoCode found = GMap1.getGeoCodeRequest(Address.Text);
+        if (!found.valid) return;
+        GMap1.setCenter(found.Placemark.coordinates, 12);
+        GMap1.Add(new GInfoWindow(new GMarker(found.Placemark.coordinates), found.Placemark.address));
+    }
+
     protected string GMap1_Click(object s, GAjaxServerEventArgs e)
     {
         return string.Format("alert('You clicked at {0}');", e.point);
@@ -24,6 +32,7 @@
 <head><title>GMaps example</title></head>
 <body>
     <form id="form1" runat="server">
+        <asp:TextBox ID="Address" runat="server" /> <asp:Button ID="Find" runat="server" Text="Find" OnClick="Find_Click" />
         <cc1:GMap ID="GMap1" runat="server" enableServerEvents="true" OnClick="GMap1_Click" />
     </form>
 </body>
