@@ -56,6 +56,10 @@ namespace GMaps.Tests
 
             Assert.DoesNotContain("clicked(", html);
             Assert.Contains("function load_subgurim_GMap1(){", html);
+            // The page as served: the script that sends server events shows the progress message.
+            Assert.Contains("GMapsProperties_subgurim_GMap1['ajaxUpdateProgressMessage'] = 'Loading...';", html);
+            Assert.Contains("function GMapsUpdateProgressControl(message)", html);
+            HostFixture.AssertScriptsParse(html);
         }
 
         [Fact]

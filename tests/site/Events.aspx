@@ -34,6 +34,6 @@
     }
 </script>
 <html><body><form id="form1" runat="server">
-<cc1:GMap ID="GMap1" runat="server" enableServerEvents="true"
+<cc1:GMap ID="GMap1" runat="server" enableServerEvents="true" ajaxUpdateProgressMessage="Loading..."
     OnClick="OnClick" OnMarkerClick="OnMarkerClick" OnZoomEnd="OnZoomEnd" OnMapTypeChanged="OnMapTypeChanged" OnServerEvent="OnServerEvent" />
 </form></body></html>
