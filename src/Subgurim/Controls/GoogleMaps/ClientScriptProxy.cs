@@ -6,9 +6,8 @@ using System.Reflection;
 namespace Subgurim.Controls.GoogleMaps
 {
     /// <summary>
-    /// Routes script and hidden-field registration through ScriptManager when System.Web.Extensions
-    /// is loaded, so output survives partial-page updates, and falls back to Page.ClientScript
-    /// otherwise; ScriptManager is reached only by reflection, so no compile-time reference is
+    /// Routes script and hidden-field registration through ScriptManager when the page has one,
+    /// so output survives partial-page updates, and falls back to Page.ClientScript otherwise; ScriptManager is reached only by reflection, so no compile-time reference is
     /// needed.
     /// </summary>
     public class ClientScriptProxy
