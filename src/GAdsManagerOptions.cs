@@ -109,7 +109,7 @@ namespace Subgurim.Controles
             jsonCollection.Add("channel", channel, !string.IsNullOrEmpty(channel), typeof(string));
             jsonCollection.Add("maxAdsOnMap", maxAdsOnMap, maxAdsOnMap > 0);
             jsonCollection.Add("minZoomLevel", minZoomLevel, minZoomLevel >= 0);
-            jsonCollection.Add("position", position, position != GControlPosition.position.Bottom_Right);
+            jsonCollection.Add("position", new GControlPosition(position), position != GControlPosition.position.Bottom_Right);
             // Style is always written, with no include condition.
             jsonCollection.Add("style", styleString);
             return jsonCollection.ToString();

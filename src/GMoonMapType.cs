@@ -12,8 +12,8 @@ namespace Subgurim.Controles
         #region GTypes
         public enum GTypes
         {
-            Moon_Elevation,
-            Moon_Visible
+            Moon_Visible,
+            Moon_Elevation
         }
 
         internal struct GTypesString
@@ -24,11 +24,12 @@ namespace Subgurim.Controles
         #endregion
         public static readonly string defaultType = "G_MOON_MAP_TYPES";
 		private static readonly string[] maptypes={
-			"G_MOON_ELEVATION_MAP",
-			"G_MOON_VISIBLE_MAP"
+			"G_MOON_VISIBLE_MAP",
+			"G_MOON_ELEVATION_MAP"
 			};
 		/// <summary>
 		/// Indexes maptypes by enum position, so GTypes and maptypes must stay in the same order.
+		/// Moon_Visible comes first, as GMoonMap's default, since the map writes its type by number.
 		/// </summary>
 		internal static string getType(GTypes tipo){
 			return maptypes[(int)tipo];

@@ -70,6 +70,7 @@ namespace GMaps.Tests
 
             Assert.Matches(@"var (window_\w+) = \[new GInfoWindowTab\(""One"", 'First'\),new GInfoWindowTab\(""Two"", 'Second'\)\];.*(marker_\w+)\.openInfoWindowTabsHtml\(\1\);", html);
             Assert.Matches(@"var (window_\w+) = \[new MaxContentTab\(""More"", 'More text'\)\];.*(marker_\w+)\.openMaxContentTabsHtml\(subgurim_GMap1,'Small','Summary',\1\);", html);
+            Assert.Matches(@"var (window_\w+) = \[new MaxContentTab\(""Bare"", 'No small texts'\)\];.*(marker_\w+)\.openMaxContentTabsHtml\(subgurim_GMap1,'','',\1\);", html);
             Assert.Matches(@"GEvent\.addListener\((marker_\w+), 'click', function\(\)\{ \1\.showMapBlowup\(\);", html);
         }
 
@@ -79,7 +80,7 @@ namespace GMaps.Tests
             string html = Render("Overlays.aspx", "function SnapToRoute(");
 
             Assert.Contains("subgurim_GMap1 = new GMap2(mapDOM,{googleBarOptions:{style :'new',suppressInitialResultSelection:false,suppressZoomToBounds:true,", html);
-            Assert.Matches(@"new GAdsManager\(subgurim_GMap1,'pub-1234',\{maxAdsOnMap:3,minZoomLevel:5,style:G_ADSMANAGER_STYLE_ICON \}\);GAdsManager_\w+\.enable\(\);", html);
+            Assert.Matches(@"new GAdsManager\(subgurim_GMap1,'pub-1234',\{maxAdsOnMap:3,minZoomLevel:5,position:new GControlPosition\(G_ANCHOR_TOP_RIGHT,new GSize\(10,10\)\),style:G_ADSMANAGER_STYLE_ICON \}\);GAdsManager_\w+\.enable\(\);", html);
             Assert.Matches(@"var (marker_\w+) = new GMarker.*var (polylineID_\w+) = new GPolyline.*new SnapToRoute\(subgurim_GMap1,\1,\2\);", html);
             Assert.Contains("var custom = new GMarker(new GLatLng(1, 1)); subgurim_GMap1.addOverlay(custom);", html);
             Assert.Contains("subgurim_GMap1.addOverlay(new GStreetviewOverlay());", html);

@@ -48,7 +48,8 @@ namespace GMaps.Tests
             string html = host.Get("OtherMaps.aspx");
 
             Assert.Contains("subgurim_Moon = new GMap2(mapDOM,{mapTypes:G_MOON_MAP_TYPES});", html);
-            Assert.Contains("subgurim_Moon.setCenter(new GLatLng(41, -3.2), 6, G_MOON_VISIBLE_MAP);", html);
+            Assert.Contains("subgurim_Moon.setCenter(new GLatLng(41, -3.2), 6, G_MOON_ELEVATION_MAP);", html);
+            Assert.Contains("subgurim_Moon2.setCenter(new GLatLng(41, -3.2), 6, G_MOON_VISIBLE_MAP);", html);
             Assert.Contains("subgurim_Mars = new GMap2(mapDOM,{mapTypes:[G_MARS_INFRARED_MAP]});", html);
             Assert.Contains("subgurim_Mars.setCenter(new GLatLng(41, -3.2), 6, G_MARS_VISIBLE_MAP);", html);
             Assert.Contains("subgurim_Sky = new GMap2(mapDOM,{mapTypes:G_SKY_MAP_TYPES});", html);

@@ -5,7 +5,9 @@
 <script runat="server">
     protected void Page_Load(object sender, EventArgs e)
     {
-        GMap1.Add(new GAdsManager("pub-1234", GAdsManager.HelpSubgurimEnum.NoHelp, new GAdsManagerOptions(5, 3)));
+        GAdsManagerOptions ads = new GAdsManagerOptions(5, 3);
+        ads.position = GControlPosition.position.Top_Right;
+        GMap1.Add(new GAdsManager("pub-1234", GAdsManager.HelpSubgurimEnum.NoHelp, ads));
 
         GMarker walker = new GMarker(new GLatLng(40, -3));
         GPolyline route = new GPolyline(new List<GLatLng> { new GLatLng(40, -3), new GLatLng(40.5, -3.5) });

@@ -11,6 +11,8 @@
         tabbed.minHtml = "Small";
         tabbed.summaryHtml = "Summary";
         GMap1.addInfoWindowTabbedMaxContent(tabbed);
+        GMap1.addInfoWindowTabbedMaxContent(new GInfoWindowTabbedMaxContent(new GMarker(new GLatLng(41.5, -3)),
+            new List<GInfoWindowTabbedMaxContentTab> { new GInfoWindowTabbedMaxContentTab("Bare", "No small texts") }));
         GMap1.Add(new GShowMapBlowUp(new GMarker(new GLatLng(42, -3))));
     }
 </script>

@@ -119,8 +119,8 @@ namespace Subgurim.Helpers
 
         private static string Format(object value, Type type)
         {
-            if (value == null) return string.Empty;
             if (type == typeof(string)) return string.Format("'{0}'", value);
+            if (value == null) return string.Empty;
             if (value is bool || type == typeof(bool)) return value.ToString().ToLower();
             if (value is IFormattable) return ((IFormattable)value).ToString(null, System.Globalization.CultureInfo.InvariantCulture);
             return value.ToString();
