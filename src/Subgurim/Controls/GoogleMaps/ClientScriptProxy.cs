@@ -7,8 +7,8 @@ namespace Subgurim.Controls.GoogleMaps
 {
     /// <summary>
     /// Routes script and hidden-field registration through ScriptManager when the page has one,
-    /// so output survives partial-page updates, and falls back to Page.ClientScript otherwise; ScriptManager is reached only by reflection, so no compile-time reference is
-    /// needed.
+    /// so output survives partial-page updates, and falls back to Page.ClientScript otherwise;
+    /// ScriptManager is reached only by reflection, so no compile-time reference is needed.
     /// </summary>
     public class ClientScriptProxy
     {
@@ -67,8 +67,7 @@ namespace Subgurim.Controls.GoogleMaps
                     {
                         bool isInAsyncPostBack = false;
                         Page page = HttpContext.Current.Handler as Page;
-                        MethodInfo getCurrentMethod = scriptManagerType.GetMethod("GetCurrent", new Type[] { typeof(Page) });
-                        object scriptManager = (page != null && getCurrentMethod != null) ? getCurrentMethod.Invoke(null, new object[] { page }) : null;
+                        object scriptManager = page != null ? GetScriptManager(page) : null;
                         if (scriptManager != null)
                         {
                             isInAsyncPostBack = Convert.ToBoolean(scriptManagerType.GetProperty("IsInAsyncPostBack").GetValue(scriptManager, null));
@@ -127,13 +126,26 @@ namespace Subgurim.Controls.GoogleMaps
             }
         }
 
+        private static MethodInfo GetCurrentMethod;
         /// <summary>
-        /// ScriptManager's static methods emit scripts only on a page that has a ScriptManager (so
-        /// under Mono); any other page registers through Page.ClientScript.
+        /// The page's ScriptManager, or null when it has none.
+        /// </summary>
+        private object GetScriptManager(Page page)
+        {
+            if (GetCurrentMethod == null)
+            {
+                GetCurrentMethod = scriptManagerType.GetMethod("GetCurrent", new Type[] { typeof(Page) });
+            }
+            return GetCurrentMethod != null ? GetCurrentMethod.Invoke(null, new object[] { page }) : null;
+        }
+
+        /// <summary>
+        /// ScriptManager's static methods emit scripts only on a page that has a ScriptManager (Mono's
+        /// drop them otherwise); any other page registers through Page.ClientScript.
         /// </summary>
         private bool HasScriptManager(Control control)
         {
-            return IsMsAjax && scriptManagerType.GetMethod("GetCurrent", new Type[] { typeof(Page) }).Invoke(null, new object[] { control.Page }) != null;
+            return IsMsAjax && GetScriptManager(control.Page) != null;
         }
 
         private static MethodInfo RegisterClientScriptBlockMethod;
