@@ -301,10 +301,10 @@ namespace Subgurim.Controles
         /// The map width
         /// </summary>
         [Category("GoogleMaps.Subgurim.NET")]
-        [DefaultValue(typeof (UnitConverter), "500px")]
+        [DefaultValue(typeof (Unit), "500px")]
         [Description("The map width")]
         [Browsable(true)]
-        [TypeConverter(typeof (Unit))]
+        [TypeConverter(typeof (UnitConverter))]
         public override Unit Width
         {
             get
@@ -322,10 +322,10 @@ namespace Subgurim.Controles
         /// The map height
         /// </summary>
         [Category("GoogleMaps.Subgurim.NET")]
-        [DefaultValue(typeof (UnitConverter), "300px")]
+        [DefaultValue(typeof (Unit), "300px")]
         [Description("The map height")]
         [Browsable(true)]
-        [TypeConverter(typeof (Unit))]
+        [TypeConverter(typeof (UnitConverter))]
         public override Unit Height
         {
             get

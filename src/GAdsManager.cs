@@ -102,8 +102,8 @@ namespace Subgurim.Controles
 
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
 
-            // Declares the manager and enables it in the same script. The options text follows the
-            // quoted publisher id with nothing written between them.
+            // Declares the manager and enables it in the same script. The options text starts with
+            // its own comma (JSONCollection's leading ",{"), so it follows the quoted publisher id.
             builder.AppendFormat("var {0} = new GAdsManager({1},'{2}'{3});", this.ID, source, publisherId, this.options.ToString());
             builder.AppendFormat("{0}.enable();", this.ID);
 

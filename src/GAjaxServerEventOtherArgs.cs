@@ -60,7 +60,7 @@ namespace Subgurim.Controles
 
         /// <summary>
         /// extraArgs[0] is the event name and must exist; the remaining items become eventArgs in
-        /// order.
+        /// order, and with none eventArgs is empty.
         /// </summary>
         public GAjaxServerEventOtherArgs(string[] commonArgs, string[] extraArgs)
             : base(commonArgs)
@@ -73,6 +73,10 @@ namespace Subgurim.Controles
                 {
                     this._eventArgs[i - 1] = extraArgs[i];
                 }
+            }
+            else
+            {
+                this._eventArgs = new string[0];
             }
         }
 

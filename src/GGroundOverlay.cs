@@ -33,9 +33,9 @@ namespace Subgurim.Controles
         public string ToString(string source)
         {
             var sb = new StringBuilder();
-            // Inserts imageUrl unescaped inside single quotes and relies on the bounds ToString
+            // Escapes imageUrl for the single-quoted string and relies on the bounds ToString
             // output being a valid script expression.
-            sb.AppendFormat("{0}.addOverlay(new GGroundOverlay('{1}', {2}));", source, imageUrl, bounds);
+            sb.AppendFormat("{0}.addOverlay(new GGroundOverlay('{1}', {2}));", source, System.Web.HttpUtility.JavaScriptStringEncode(imageUrl), bounds);
             return sb.ToString();
         }
     }

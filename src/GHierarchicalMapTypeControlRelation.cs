@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using Subgurim.Helpers;
 
 namespace Subgurim.Controles
@@ -91,18 +92,18 @@ namespace Subgurim.Controles
                 ac.Add(stringParentType);
                 ac.Add(stringChildType);
 
-                // Arguments are positional; a missing text with isDefault false shifts "false"
-                // into the text slot, e.g. addRelationship(P,C,false).
+                // Arguments are positional, so a missing text is written as null when isDefault
+                // follows it, e.g. addRelationship(P,C,null,true).
                 if (!string.IsNullOrEmpty(childText))
                 {
-                    // The text is quoted without escaping.
-                    ac.Add(string.Format("'{0}'", childText));
+                    ac.Add(string.Format("'{0}'", HttpUtility.JavaScriptStringEncode(childText)));
                 }
 
-                // Only false is written explicitly; true is left to the script default.
-                if (!isDefault)
+                // Only true is written explicitly; false is the script default.
+                if (isDefault)
                 {
-                    ac.Add("false");
+                    if (string.IsNullOrEmpty(childText)) ac.Add("null");
+                    ac.Add("true");
                 }
 
                 return string.Format("{0}.addRelationship({1});", source, ac);

@@ -39,9 +39,9 @@ namespace Subgurim.Controles
             // Both parts are prepared for embedding in script before formatting.
             string preparedHtml = GMapHelper.PrepareJavascript(html, false);
             string preparedJavascript = GMapHelper.PrepareJavascript(javascript, false);
-            // The label sits in double quotes unescaped; script is concatenated after the HTML
+            // The label is escaped for its double quotes; script is concatenated after the HTML
             // with + only when non-empty.
-            return string.Format("new GInfoWindowTab(\"{0}\", '{1}'{2})", label, preparedHtml, !string.IsNullOrEmpty(preparedJavascript) ? ("+" + preparedJavascript) : string.Empty);
+            return string.Format("new GInfoWindowTab(\"{0}\", '{1}'{2})", System.Web.HttpUtility.JavaScriptStringEncode(label), preparedHtml, !string.IsNullOrEmpty(preparedJavascript) ? ("+" + preparedJavascript) : string.Empty);
         }
     }
 }

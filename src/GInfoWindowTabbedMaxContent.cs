@@ -43,9 +43,9 @@ namespace Subgurim.Controles
         {
             string html = GMapHelper.PrepareJavascript(this.html, false);
             string javascript = GMapHelper.PrepareJavascript(this.javascript, false);
-            // The label is inserted unescaped inside double quotes; any tab script is concatenated
-            // onto the html expression with "+".
-            return string.Format("new MaxContentTab(\"{0}\", '{1}'{2})", label, html, (!String.IsNullOrEmpty(javascript)) ? "+" + javascript : string.Empty);
+            // The label is escaped for its double quotes; any tab script is concatenated onto the
+            // html expression with "+".
+            return string.Format("new MaxContentTab(\"{0}\", '{1}'{2})", System.Web.HttpUtility.JavaScriptStringEncode(label), html, (!String.IsNullOrEmpty(javascript)) ? "+" + javascript : string.Empty);
         }
     }
 

@@ -1018,7 +1018,6 @@ namespace Subgurim.Controles
             GeoCode.outputEnum output, string baseCountryCode, GLatLngBounds viewport)
         {
             query = Regex.Replace(query, @"\s{2,}", " ");
-            query = HttpUtility.HtmlEncode(query);
             query = HttpUtility.UrlEncode(query);
 
             QueryStringParameterCollection qsParameters = new QueryStringParameterCollection();
@@ -2532,7 +2531,7 @@ namespace Subgurim.Controles
         [Category("GoogleMaps.Subgurim.NET")]
         [Bindable(true)]
         [Description("Enables the Postback persistence. Set to false if your page do not postback. (default: true)")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool enablePostBackPersistence
         {
             get

@@ -427,9 +427,9 @@ namespace Subgurim.Controles
 
         public bool intersects(GLatLngBounds latlngbounds)
         {
-            // Returns true only when exactly one of the given box's two corners lies inside this
-            // box. When both corners are inside, or both are outside, the result is false.
-            return (contains(latlngbounds.sw) && !contains(latlngbounds.ne)) || (!contains(latlngbounds.sw) && contains(latlngbounds.ne));
+            // True when the latitude ranges and the longitude ranges both overlap, edges included;
+            // this covers a box inside this one and a box that covers it.
+            return latlngbounds.sw.lat <= ne.lat && latlngbounds.ne.lat >= sw.lat && latlngbounds.sw.lng <= ne.lng && latlngbounds.ne.lng >= sw.lng;
         }
 
         public bool containsBounds(GLatLngBounds latlngbounds)
@@ -525,7 +525,8 @@ namespace Subgurim.Controles
         /// <summary>
         /// Moves whichever corner lies farther from the point, measured in plain degrees with no
         /// wrap at ±180. Example: with sw.lng 0 and ne.lng 10, a point at 15 gives a=15 and b=5, so
-        /// ne.lng becomes 15. A point at -5 gives a=5 and b=15, so sw.lng becomes -5.
+        /// ne.lng becomes 15. A point at -5 gives a=5 and b=15, so sw.lng becomes -5. When both
+        /// corners share a longitude, a point to the east moves ne.
         /// </summary>
         private void extendLongitude(GLatLng latlng)
         {
@@ -533,7 +534,7 @@ namespace Subgurim.Controles
             {
                 double a = Math.Abs(latlng.lng - sw.lng);
                 double b = Math.Abs(latlng.lng - ne.lng);
-                if (a > b)
+                if (a > b || (a == b && latlng.lng > ne.lng))
                     ne.lng = latlng.lng;
                 else
                     sw.lng = latlng.lng;

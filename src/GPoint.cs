@@ -34,11 +34,10 @@ namespace Subgurim.Controles {
         }
 
         /// <summary>
-        /// Falls back to the reference hash, so two points that are Equals can hash differently and
-        /// misbehave as dictionary keys.
+        /// Built from the coordinates, so two points that are Equals hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return x.GetHashCode() ^ y.GetHashCode();
         }
     }
 }

@@ -38,12 +38,7 @@ namespace Subgurim.Controles
         }
 
         private string _name;
-        /// <summary>
-        /// Each member carries two XmlElement names, so the serializer accepts either "name" or
-        /// "Response" for it.
-        /// </summary>
         [XmlElement("name")]
-        [XmlElement("Response")]
         public string name
         {
             get { return this._name; }
@@ -56,7 +51,6 @@ namespace Subgurim.Controles
         /// </summary>
         private GeoCodePlacemark _placemark = new GeoCodePlacemark();
         [XmlElement("Placemark")]
-        [XmlElement("Response")]
         public GeoCodePlacemark Placemark
         {
             get { return this._placemark; }
@@ -75,7 +69,6 @@ namespace Subgurim.Controles
        
         private GeoCodeStatus _status = new GeoCodeStatus();
         [XmlElement("Status")]
-        [XmlElement("Response")]
         public GeoCodeStatus Status
         {
             get { return this._status; }

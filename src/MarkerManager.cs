@@ -307,8 +307,9 @@ namespace Subgurim.Controles
 			foreach (GInfoWindow infowindow in infowindows)
 			{
 				// The marker is created first, so the listener that opens the window has an object
-				// to attach to.
-				sb.Append(infowindow.gMarker.ToString(source, true, ref sbIcono));
+				// to attach to; a window without a marker gets only its listener.
+				if (infowindow.gMarker != null)
+					sb.Append(infowindow.gMarker.ToString(source, true, ref sbIcono));
 				sb.Append(infowindow.WriteListener(source, infowindow.GetParam()));
 			}
 			return sb.ToString();
@@ -319,7 +320,8 @@ namespace Subgurim.Controles
 			StringBuilder sb = new StringBuilder();
 			foreach (GInfoWindowTabs infowindowtabs in infowindowstabs)
 			{
-				sb.Append(infowindowtabs.gMarker.ToString(source, true, ref sbIcono));
+				if (infowindowtabs.gMarker != null)
+					sb.Append(infowindowtabs.gMarker.ToString(source, true, ref sbIcono));
 				// The tabs array has to be declared before ToString writes the code that refers to
 				// it.
 				sb.Append(infowindowtabs.GetTabsArray());

@@ -197,7 +197,7 @@ namespace Subgurim.Controles
             queryStringParameters.Add("format", format.ToString(), format != FormatEnum.none);
             queryStringParameters.Add("maptype", maptype.ToString(), maptype != MapTypeEnum.none);
             // Written only when true. False is never sent.
-            queryStringParameters.Add("mobile", isMobile.ToString(), isMobile);
+            queryStringParameters.Add("mobile", isMobile.ToString().ToLower(), isMobile);
 
             StringBuilder markers = new StringBuilder();
             // Each marker becomes its own repeated "markers" parameter, appended after the main

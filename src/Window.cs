@@ -101,14 +101,14 @@ namespace Subgurim.Controles {
 
                 strBuilder.Append(WriteListener(source, param));
                 if (opened) {
-                    strBuilder.AppendFormat("{0}.{1}({2},{3}{4});", source, who, start, param, WriteOptions(auxBool));
+                    strBuilder.AppendFormat("{0}.{1}({2}{3}{4});", source, who, start, !auxBool ? string.Empty : "," + param, WriteOptions(true));
                 }
             } else if (null != point) {
-                strBuilder.AppendFormat(GMapHelper.UsCulture, "{0}.{1}({2},{3}{4});", source, who, point.ToString("new"), param, WriteOptions(auxBool));
+                strBuilder.AppendFormat(GMapHelper.UsCulture, "{0}.{1}({2}{3}{4});", source, who, point.ToString("new"), !auxBool ? string.Empty : "," + param, WriteOptions(true));
             } else {
                 // With no owner and no point the window opens at the current map centre.
                 strBuilder.AppendFormat(GMapHelper.UsCulture, "{0}.{1}({0}.getCenter(){2}", source, who, !auxBool ? string.Empty : "," + param);
-                strBuilder.Append(WriteOptions(auxBool));
+                strBuilder.Append(WriteOptions(true));
                 strBuilder.Append(");");
             }
 
@@ -139,7 +139,7 @@ namespace Subgurim.Controles {
                 }
 
                 bool auxBool = !String.IsNullOrEmpty(param);
-                GListener event_window = new GListener(polyID, sourceEvent, string.Format("function(){{ {0}.{1}({2},{3}{4}); }}", source, who, start, param, WriteOptions(auxBool)));
+                GListener event_window = new GListener(polyID, sourceEvent, string.Format("function(){{ {0}.{1}({2}{3}{4}); }}", source, who, start, !auxBool ? string.Empty : "," + param, WriteOptions(true)));
                 strBuilder.Append(event_window);
             }
 
@@ -154,7 +154,7 @@ namespace Subgurim.Controles {
         }
 
         /// <summary>
-        /// b_param says whether a parameter precedes the options, so a separating comma is needed.
+        /// b_param says whether an argument precedes the options, so a separating comma is needed.
         /// </summary>
         protected string WriteOptions(bool b_param) {
             if (options == null) {

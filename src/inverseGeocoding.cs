@@ -117,10 +117,10 @@ namespace Subgurim.Controles
 
                 inverseGeocoding geocoding = xmls.Deserialize(xmlr) as inverseGeocoding;
 
-                if (geocoding != null)
+                if (geocoding != null && geocoding.geonames != null)
                 {
                     // Each result records the query point; a reply with no geoname elements leaves
-                    // geonames null, which this loop does not guard.
+                    // geonames null.
                     foreach (geoName item in geocoding.geonames)
                     {
                         item.initialPoint = this.point;

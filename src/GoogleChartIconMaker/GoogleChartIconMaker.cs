@@ -30,11 +30,16 @@ namespace Subgurim.Controles.GoogleChartIconMaker
         }
 
         /// <summary>
-        /// Each call adds options again to the same collections, so calling ToString twice on one
-        /// instance can repeat values.
+        /// Each call starts from empty collections, so calling ToString twice on one instance
+        /// gives the same URL.
         /// </summary>
         public override string ToString()
         {
+            this.query = new QueryStringParameterCollection();
+            this.options = new AdvancedCollection();
+            this.options.NameValuesSeparator = "|";
+            this.shadowoptions = new AdvancedCollection();
+            this.shadowoptions.NameValuesSeparator = "|";
             FillOptions();
             query.Add("chst", this.chst);
             query.Add("chld", this.options);
@@ -79,6 +84,7 @@ namespace Subgurim.Controles.GoogleChartIconMaker
                     return string.Empty;
             }
 
+            shadowquery = new QueryStringParameterCollection();
             shadowquery.Add("chst", shadow);
             // chld is added only when a subclass supplied shadow options, as XPinLetter does with
             // its shape.

@@ -166,7 +166,7 @@ namespace GeoServices
 
         static string Geocode(NameValueCollection query, ref string contentType)
         {
-            string q = HttpUtility.HtmlDecode(query["q"] ?? string.Empty).Trim();
+            string q = (query["q"] ?? string.Empty).Trim();
             List<Place> found = q.Length == 0 ? new List<Place>() : Find(q, query);
             int code = q.Length == 0 ? 601 : found.Count == 0 ? 602 : 200;
 

@@ -41,6 +41,7 @@ namespace GMaps.Tests
             Assert.Equal("zoomed(6,8,'40.4,-3.7');" + store, Ajax("Events.aspx", "subgurim_GMap1", "6|" + Common + "|6;8"));
             Assert.Equal("typeChanged('k');" + store, Ajax("Events.aspx", "subgurim_GMap1", "7|" + Common + "|k"));
             Assert.Equal("serverEvent('myEvent','a,b');" + store, Ajax("Events.aspx", "subgurim_GMap1", "22|" + Common + "|myEvent;a;b"));
+            Assert.Equal("serverEvent('myEvent','');" + store, Ajax("Events.aspx", "subgurim_GMap1", "22|" + Common + "|myEvent"));
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace GMaps.Tests
         {
             string html = Render("Markers.aspx", "function LabeledMarker(", "function PopupMarker(", "function MarkerTracker(", "function MarkerClusterer(");
 
-            Assert.Matches(@"var (mManager_\w+) = new GMarkerManager\(subgurim_GMap1,\{maxZoom:15\}\);.*\1\.addMarkers\(\[marker_\w+\], 5\);\1\.refresh\(\);", html);
+            Assert.Matches(@"var (mManager_\w+) = new GMarkerManager\(subgurim_GMap1,\{maxZoom:15\}\);.*\1\.addMarkers\(\[marker_\w+\], 5\);\1\.addMarkers\(\[\], 6\);\1\.refresh\(\);", html);
             Assert.Matches(@"new MarkerClusterer\(subgurim_GMap1,\[marker_\w+,marker_\w+\],\{gridSize:60,maxZoom:12,styles:\[\{url:'m1.png',height:53,width:52,opt_anchor:\[10, 12\]\}\]\}\);", html);
             Assert.Contains("= new LabeledMarker(new GLatLng(42,-3),{labelText:'A',labelClass:'label',labelOffset:new GSize(5,-5)});", html);
             Assert.Contains("= new PopupMarker(new GLatLng(43,-3),{style:'normal',text:'Popup'});", html);
@@ -58,7 +58,9 @@ namespace GMaps.Tests
             Assert.Contains("subgurim_GMap1.addControl(new ExtStreetviewControl({controlStatus:'NORMAL',mainContent:'MAP',size:new GSize(200,150)}),new GControlPosition(G_ANCHOR_TOP_RIGHT,new GSize(10,10)));", html);
             Assert.Contains("subgurim_GMap1.addControl(new SnapShotControl({format:'gif'}));", html);
             Assert.Contains("subgurim_GMap1.addControl(new ExtMapTypeControl({showTraffic:true,showTrafficKey:true}));", html);
-            Assert.Matches(@"(hierarchicalMapTypeControl_\w+)\.addRelationship\(G_SATELLITE_MAP,G_HYBRID_MAP,'Labels',false\);subgurim_GMap1\.addControl\(\1\);", html);
+            Assert.Matches(@"(hierarchicalMapTypeControl_\w+)\.addRelationship\(G_SATELLITE_MAP,G_HYBRID_MAP,'Labels'\);"
+                + @"\1\.addRelationship\(G_NORMAL_MAP,G_PHYSICAL_MAP,'Hill\\u0027s shading',true\);"
+                + @"\1\.addRelationship\(G_NORMAL_MAP,G_MAPMAKER_NORMAL_MAP,null,true\);subgurim_GMap1\.addControl\(\1\);", html);
             Assert.Matches(@"var (GOverViewMap_\w+) = new GOverviewMapControl\(\);\s*subgurim_GMap1\.addControl\(\1\);", html);
             Assert.Matches(@"GOverViewMap_\w+\.addControl\(new GScaleControl\(\),new GControlPosition\(G_ANCHOR_BOTTOM_LEFT,new GSize\(10,10\)\)\);", html);
         }
@@ -89,6 +91,7 @@ namespace GMaps.Tests
             Assert.Matches(@"getTileUrl=function\(a,b\)\{return'http://example.org/tiles/'\+b\+'/'\+a\.x\+'/'\+a\.y\+'\.png';\};subgurim_GMap1\.addOverlay\(new GTileLayerOverlay\(GTileLayer_\w+\)\);", html);
             Assert.Matches(@"var (GCustomMapType_\w+) = new GMapType\(GTileLayerArray_\w+,new GMercatorProjection\(18\),'Tiles',\{urlArg:'t'\}\);subgurim_GMap1\.addMapType\(\1\);", html);
             Assert.Contains("subgurim_GMap1.addOverlay(new GGroundOverlay('http://example.org/ground.png', new GLatLngBounds(new GLatLng(40,-4), new GLatLng(41,-3))));", html);
+            Assert.Contains("subgurim_GMap1.addOverlay(new GGroundOverlay('http://example.org/o\\u0027neill.png', new GLatLngBounds(", html);
             Assert.Contains("new GScreenOverlay('http://example.org/logo.png',new GScreenPoint(10,10,'pixels','pixels'),new GScreenPoint(0,0),new GScreenSize(100,50));", html);
             Assert.Contains("onkeypress=\"return Subgurim_GDirectionsubgurim_GMap1(this,event);\"", html);
             Assert.Contains("function Subgurim_GDirectionsubgurim_GMap1(tb,evt)", html);

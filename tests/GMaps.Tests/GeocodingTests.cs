@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using Subgurim.Controles;
 using Subgurim.Util.Geocoder;
 using Xunit;
@@ -38,6 +40,17 @@ namespace GMaps.Tests
             Assert.Equal(40.4255, best.ExtendedData.LatLonBox.north, 4);
             Assert.Equal(new[] { "Calle Mayor, 28013 Madrid, Spain", "Puerta del Sol, 28013 Madrid, Spain", "28801 Alcala de Henares, Spain", "Madrid, Spain" },
                 found.Placemarks.Select(p => p.address));
+
+            // The query reaches the geocoder as typed, apostrophe included.
+            Assert.Equal("08770 Sant Sadurni d'Anoia, Spain", GMap.geoCodeRequest("d'Anoia", "key").Placemark.address);
+
+            // A result can be kept as XML and read back.
+            XmlSerializer serializer = new XmlSerializer(typeof(GeoCode));
+            StringWriter xml = new StringWriter();
+            serializer.Serialize(xml, found);
+            GeoCode kept = (GeoCode)serializer.Deserialize(new StringReader(xml.ToString()));
+            Assert.True(kept.valid);
+            Assert.Equal("Calle Mayor, 28013 Madrid, Spain", kept.Placemark.address);
         }
 
         [Fact]
@@ -77,6 +90,7 @@ namespace GMaps.Tests
             Assert.Equal(new[] { "Barcelona", "La Rambla" }, places.geonames.Select(g => g.name));
             Assert.All(places.geonames, g => Assert.Same(point, g.initialPoint));
             Assert.Single(new inverseGeocodingManager(point, 10, 1).inverseGeoCodeRequest().geonames);
+            Assert.Null(new inverseGeocodingManager(new GLatLng(0, 0), 10).inverseGeoCodeRequest().geonames);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using Subgurim.Controles;
+using Subgurim.Helpers;
 using Subgurim.Web;
 using Xunit;
 
@@ -75,6 +76,28 @@ namespace GMaps.Tests
             Assert.Equal(new GLatLng(1, -2), bounds.sw);
             Assert.Equal(new GLatLng(3, 5), bounds.ne);
             Assert.Null(GLatLngBounds.GetLatLngBoundsFromPolyline(new GPolyline()));
+
+            // The second point lies east of the first: it moves ne, not sw.
+            bounds = GLatLngBounds.GetLatLngBoundsFromPolyline(new GPolyline(new List<GLatLng> { new GLatLng(1, 1), new GLatLng(2, 4) }));
+            Assert.Equal(new GLatLng(1, 1), bounds.sw);
+            Assert.Equal(new GLatLng(2, 4), bounds.ne);
+        }
+
+        [Fact]
+        public void BoxesIntersectWhenTheirRangesOverlap()
+        {
+            GLatLngBounds box = new GLatLngBounds(new GLatLng(0, 0), new GLatLng(10, 10));
+
+            Assert.True(box.intersects(new GLatLngBounds(new GLatLng(5, 5), new GLatLng(15, 15))));
+            Assert.True(box.intersects(new GLatLngBounds(new GLatLng(2, 2), new GLatLng(3, 3))));
+            Assert.True(box.intersects(new GLatLngBounds(new GLatLng(-5, -5), new GLatLng(15, 15))));
+            Assert.False(box.intersects(new GLatLngBounds(new GLatLng(11, 0), new GLatLng(12, 10))));
+        }
+
+        [Fact]
+        public void JsonArraySkipsEmptyItems()
+        {
+            Assert.Equal("[G_NORMAL_MAP,G_SATELLITE_MAP]", JSONCollection.ToJSONArrayFromICollection(new List<string> { "G_NORMAL_MAP", null, "G_SATELLITE_MAP", "" }));
         }
 
         [Fact]

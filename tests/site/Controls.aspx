@@ -24,7 +24,9 @@
         GMap1.Add(new GControl(new ExtMapTypeControl(true, true)));
 
         GMap1.gHierarchicalMapTypeControl = new GHierarchicalMapTypeControl(true,
-            new GHierarchicalMapTypeControlRelation(GMapType.GTypes.Satellite, GMapType.GTypes.Hybrid, "Labels"));
+            new GHierarchicalMapTypeControlRelation(GMapType.GTypes.Satellite, GMapType.GTypes.Hybrid, "Labels"),
+            new GHierarchicalMapTypeControlRelation(GMapType.GTypes.Normal, GMapType.GTypes.Physical, "Hill's shading", true),
+            new GHierarchicalMapTypeControlRelation(GMapType.GTypes.Normal, GMapType.GTypes.MapMaker_Normal, null, true));
 
         GOverViewMap overview = new GOverViewMap();
         overview.mapType = GMapType.GTypes.Satellite;

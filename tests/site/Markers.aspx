@@ -10,6 +10,7 @@
         managerOptions.maxZoom = 15;
         GMap1.markerManager = new MarkerManager(managerOptions);
         GMap1.markerManager.Add(new GMarker(new GLatLng(40, -3)), 5);
+        GMap1.markerManager.Add(new GInfoWindow(new GLatLng(40.5, -3), "No marker"), 6);
 
         MarkerClustererOptions clusterOptions = new MarkerClustererOptions(60, 12);
         clusterOptions.markerClustererStylesOptions.Add(new MarkerClustererStyleOptions("m1.png", 53, 52, 10, 12));

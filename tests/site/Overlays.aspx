@@ -31,6 +31,7 @@
         GMap1.Add(new GCustomMapType(new GTileLayer(copyrights, 1, 17, new GTileLayerOptions("http://example.org/t/{Z}/{X}/{Y}.png")), new GMercatorProjection(18), "Tiles", typeOptions));
 
         GMap1.Add(new GGroundOverlay("http://example.org/ground.png", new GLatLngBounds(new GLatLng(40, -4), new GLatLng(41, -3))));
+        GMap1.Add(new GGroundOverlay("http://example.org/o'neill.png", new GLatLngBounds(new GLatLng(40, -4), new GLatLng(41, -3))));
         GMap1.Add(new GScreenOverlay("http://example.org/logo.png", new GScreenPoint(10, 10, unitEnum.pixels, unitEnum.pixels),
             new GScreenPoint(0, 0), new GScreenSize(100, 50)));
         GMap1.Add(new GDirection(true));

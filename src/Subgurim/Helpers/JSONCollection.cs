@@ -28,7 +28,6 @@ namespace Subgurim.Helpers {
         {
             StringBuilder json = new StringBuilder();
             int i = 0;
-            int count = collection.Count;
 
             json.Append("[");
 
@@ -36,10 +35,10 @@ namespace Subgurim.Helpers {
             {
                 if (!String.IsNullOrEmpty(s))
                 {
-                    json.Append(s);
-
-                    if (++i < count)
+                    if (i++ > 0)
                         json.Append(",");
+
+                    json.Append(s);
                 }
             }
 

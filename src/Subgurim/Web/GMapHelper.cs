@@ -23,9 +23,9 @@ namespace Subgurim.Web {
 
         /// <summary>
         /// Reading this property advances the counter, so each read yields a new number; the
-        /// increment is not atomic, so concurrent requests may get the same value.
+        /// increment is atomic, so concurrent requests never get the same value.
         /// </summary>
-        private static int Counter { get { return _counter++; } }
+        private static int Counter { get { return System.Threading.Interlocked.Increment(ref _counter) - 1; } }
 
         private static int _counter;
         /// <summary>
