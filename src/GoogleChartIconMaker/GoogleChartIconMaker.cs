@@ -35,11 +35,9 @@ namespace Subgurim.Controles.GoogleChartIconMaker
         /// </summary>
         public override string ToString()
         {
-            this.query = new QueryStringParameterCollection();
-            this.options = new AdvancedCollection();
-            this.options.NameValuesSeparator = "|";
-            this.shadowoptions = new AdvancedCollection();
-            this.shadowoptions.NameValuesSeparator = "|";
+            query.Clear();
+            options.Clear();
+            shadowoptions.Clear();
             FillOptions();
             query.Add("chst", this.chst);
             query.Add("chld", this.options);
@@ -84,7 +82,7 @@ namespace Subgurim.Controles.GoogleChartIconMaker
                     return string.Empty;
             }
 
-            shadowquery = new QueryStringParameterCollection();
+            shadowquery.Clear();
             shadowquery.Add("chst", shadow);
             // chld is added only when a subclass supplied shadow options, as XPinLetter does with
             // its shape.

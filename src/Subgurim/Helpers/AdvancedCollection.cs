@@ -85,6 +85,11 @@ namespace Subgurim.Helpers
             }
         }
 
+        public void Clear()
+        {
+            items.Clear();
+        }
+
         /// <summary>
         /// Adds every element as a bare value.
         /// </summary>
