@@ -30,4 +30,9 @@ namespace Subgurim.Controles
             this.draggingCursor = draggingCursor;
 		}	
 	}
+
+    /// <summary>
+    /// Used inside GOverlay to set cursors 
+    /// </summary> 
+    public enum cursor { none, auto, crosshair, Default, pointer, hand, wait, text, help, move }
 }
