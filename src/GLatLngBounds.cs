@@ -168,10 +168,7 @@ namespace Subgurim.Controles
         /// </summary>
         public bool contains(GLatLng latlng)
         {
-            bool containsLat = containsLatitude(latlng);
-            bool containsLong = containsLongitude(latlng);
-
-            return containsLat ? containsLong : false;
+            return containsLatitude(latlng) && containsLongitude(latlng);
         }
 
         /// <summary>
@@ -179,16 +176,12 @@ namespace Subgurim.Controles
         /// </summary>
         private bool containsLongitude(GLatLng latlng)
         {
-            bool latlngInLongitudeRange = latlng.lng <= ne.lng && latlng.lng >= sw.lng;
-
-            return latlngInLongitudeRange;
+            return latlng.lng <= ne.lng && latlng.lng >= sw.lng;
         }
 
         private bool containsLatitude(GLatLng latlng)
         {
-            bool latlngInLatitudeRange = latlng.lat <= ne.lat && latlng.lat >= sw.lat;
-
-            return latlngInLatitudeRange;
+            return latlng.lat <= ne.lat && latlng.lat >= sw.lat;
         }
 
         /// <summary>
@@ -218,8 +211,7 @@ namespace Subgurim.Controles
         {
             distance = Math.Abs(distance);
             distance += (offset * distance);
-            double zoomLevel = Math.Log((degrees / distance), 2);
-            return zoomLevel;
+            return Math.Log(degrees / distance, 2);
         }
 
         public string Serialize()
@@ -283,8 +275,7 @@ namespace Subgurim.Controles
 
         public GLatLngBounds Clone()
         {
-            GLatLngBounds ret = new GLatLngBounds(sw.Clone(), ne.Clone());
-            return ret;
+            return new GLatLngBounds(sw.Clone(), ne.Clone());
         }
 
         /// <summary>

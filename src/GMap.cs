@@ -491,8 +491,7 @@ namespace Subgurim.Controles
             if (!string.IsNullOrEmpty(Key) || (premier != null))
             {
                 string xml = GetGeoCodeRequestCore(query, Key, premier, output, baseCountryCode, viewport);
-                GeoCode geoCode = GetGeoCodeFromXML(xml);
-                return geoCode;
+                return GetGeoCodeFromXML(xml);
             }
             return null;
         }
@@ -1061,8 +1060,7 @@ namespace Subgurim.Controles
 
             using (StreamReader reader = new StreamReader(response.GetResponseStream()))
             {
-                string sResponse = reader.ReadToEnd();
-                return sResponse;
+                return reader.ReadToEnd();
             }
         }
 
@@ -1132,7 +1130,7 @@ namespace Subgurim.Controles
             string[] aSplit = eventArgument.Split('|');
             if (aSplit.Length == 3)
             {
-                string[] checksSplit = ((string)aSplit[1]).Split(';');
+                string[] checksSplit = aSplit[1].Split(';');
                 if (checksSplit.Length > 0 && checksSplit[0] == GMap_Id)
                 {
                     PostBackManager(eventArgument);
@@ -3220,8 +3218,7 @@ namespace Subgurim.Controles
         public override string ToString()
         {
             StringBuilder oStringBuilder = new StringBuilder();
-            string s = GenerateJavascriptCore(ref oStringBuilder) + oStringBuilder;
-            return s;
+            return GenerateJavascriptCore(ref oStringBuilder) + oStringBuilder;
         }
 
         /// <summary>

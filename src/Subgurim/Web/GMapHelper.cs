@@ -67,10 +67,7 @@ namespace Subgurim.Web {
                 return inJS;
             }
 
-            string inJs1 = inJS;
-            inJs1 = inJs1.Replace("'", "\\'");
-            inJs1 = Minimize(inJs1, ultraMinimize);
-            return inJs1;
+            return Minimize(inJS.Replace("'", "\\'"), ultraMinimize);
         }
 
         /// <summary>
@@ -78,14 +75,14 @@ namespace Subgurim.Web {
         /// side of punctuation, which also alters spaces inside string literals.
         /// </summary>
         internal static string Minimize(string inJS, bool ultraMinimize) {
-            string inJs1 = inJS.Trim();
-            inJs1 = Regex.Replace(inJs1, @"\s+", " ");
-            inJs1 = Regex.Replace(inJs1, @"[\r\n\t]", " ");
+            string js = inJS.Trim();
+            js = Regex.Replace(js, @"\s+", " ");
+            js = Regex.Replace(js, @"[\r\n\t]", " ");
             if (ultraMinimize) {
                 // Removes at most one space per side, e.g. "a = b" becomes "a=b".
-                inJs1 = Regex.Replace(inJs1, @"\s?([{};()=+!',.])\s?", "$1");
+                js = Regex.Replace(js, @"\s?([{};()=+!',.])\s?", "$1");
             }
-            return inJs1;
+            return js;
         }
 
         /// <summary>
@@ -241,8 +238,7 @@ namespace Subgurim.Web {
             string signature = Convert.ToBase64String(sha1Bytes).Replace("+", "-").Replace("/", "_");
 
             // Appended with '&', which relies on the URL already having a query string.
-            string resultantUrl = url + "&signature=" + signature;
-            return resultantUrl;
+            return url + "&signature=" + signature;
         }
     }
 }

@@ -35,13 +35,11 @@ namespace Subgurim.Web
         internal static char[] AlfaNumerico() {
             //recorrido en ascii
             int cActualN;
-            int cFinN = (int) '9';
-            int cInicioA = (int) 'A';
-            int cFinA = (int) 'Z';
-            int cInicioC = (int) 'a';
-            int cFinC = (int) 'z';
+            int cFinN = '9';
+            int cInicioA = 'A';
+            int cFinA = 'Z';
 
-            cActualN = (int)'0';
+            cActualN = '0';
 
             // Ranges are inclusive: '9' - '0' + 1 = 10 digits and 'Z' - 'A' + 1 = 26 capitals, 36
             // in all.
