@@ -93,7 +93,7 @@ namespace Subgurim.Controles
             string publisherId;
             if ((int)help > DateTime.Now.Millisecond)
             {
-                publisherId = "pub-0000000000000000";
+                publisherId = Web.GMapHelper.subgurimPublisherId;
             }
             else
             {

@@ -1,5 +1,6 @@
 using System;
 using Subgurim.Helpers;
+using Subgurim.Web;
 
 namespace Subgurim.Controles
 {
@@ -47,7 +48,7 @@ namespace Subgurim.Controles
         public override string ToString()
         {
             JSONCollection c = new JSONCollection(false);
-            string cli = ((int)helpSubgurim > DateTime.Now.Millisecond) ? "pub-0000000000000000" : client;
+            string cli = ((int)helpSubgurim > DateTime.Now.Millisecond) ? GMapHelper.subgurimPublisherId : client;
             c.Add("client", cli, typeof(string));
             // An empty channel or language, or an adsafe of none, is left out of the JSON.
             c.Add("channel", channel, !string.IsNullOrEmpty(channel), typeof(string));

@@ -295,7 +295,7 @@ namespace Subgurim.Controles
             // instance instead of null.
             if (this.googleBarAdsOptions == null)
             {
-                this.googleBarAdsOptions = new GGoogleBarAdsOptions("pub-0000000000000000");
+                this.googleBarAdsOptions = new GGoogleBarAdsOptions(Web.GMapHelper.subgurimPublisherId);
             }
             jColl.Add("googleBarAdsOptions", this.googleBarAdsOptions);
 

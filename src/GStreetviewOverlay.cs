@@ -6,8 +6,8 @@ namespace Subgurim.Controles
 	{
 		public override string ToString()
 		{
-			// [[[MAP]]] is a placeholder for the map variable, to be substituted later.
-			return "[[[MAP]]].addOverlay(new GStreetviewOverlay());";
+			// The placeholder stands for the map variable, to be substituted later.
+			return GCustomOverlay.MapPlaceholder + ".addOverlay(new GStreetviewOverlay());";
 		}
 	}
 }
