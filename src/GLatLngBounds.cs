@@ -188,18 +188,17 @@ namespace Subgurim.Controles
         /// Picks the zoom at which the box fits a viewport of width by height pixels. Latitude span
         /// is scaled by height and longitude span by width, each against the 256 pixel tile size.
         /// Example: a lat span of 45 in height 256 gives 45, and a lng span of 90 in width 512
-        /// gives 45. The helper pads each to 49.5, so zoomX = log2(180/49.5) ≈ 1.86 and zoomY =
+        /// gives 45. The helper pads each to 49.5, so latZoom = log2(180/49.5) ≈ 1.86 and lngZoom =
         /// log2(360/49.5) ≈ 2.86. The smaller is floored, giving 1.
         /// </summary>
         internal int getBoundsZoomLevel(double width, double height)
         {
-            double dist_x = (getNorthEast().lat - getSouthWest().lat) * 256 / height;
-            double dist_y = (getNorthEast().lng - getSouthWest().lng) * 256 / width;
+            double latDistance = (getNorthEast().lat - getSouthWest().lat) * 256 / height;
+            double lngDistance = (getNorthEast().lng - getSouthWest().lng) * 256 / width;
 
-            double zoomX = getBoundsZoomLevelAux(dist_x, 0.1, 180);
-            double zoomY = getBoundsZoomLevelAux(dist_y, 0.1, 360);
-            double f = Math.Min(zoomX, zoomY);
-            return (int)Math.Floor(f);
+            double latZoom = getBoundsZoomLevelAux(latDistance, 0.1, 180);
+            double lngZoom = getBoundsZoomLevelAux(lngDistance, 0.1, 360);
+            return (int)Math.Floor(Math.Min(latZoom, lngZoom));
         }
 
         /// <summary>
@@ -314,7 +313,7 @@ namespace Subgurim.Controles
             return string.Format("new GLatLngBounds({0}, {1})", getSouthWest().ToString("new"), getNorthEast().ToString("new"));
         }
 
-        #region Overrided operators
+        #region Overridden operators
 
         public override bool Equals(object obj)
         {

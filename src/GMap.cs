@@ -1258,7 +1258,7 @@ namespace Subgurim.Controles
 
         private void manageEvents(GListener.Event AJAXEvent, string[] commonArgs, string[] extraArgs)
         {
-            string evolution = string.Empty;
+            string responseScript = string.Empty;
             try
             {
                 switch (AJAXEvent)
@@ -1276,7 +1276,7 @@ namespace Subgurim.Controles
                                 this.store = mapClick.store;
 
                                 mapClick.point = GAjaxServerEventArgs.latlngFromString(extraArgs[0]);
-                                evolution = OnClick(mapClick);
+                                responseScript = OnClick(mapClick);
                             }
                             #endregion
                             #region click overlays
@@ -1289,15 +1289,15 @@ namespace Subgurim.Controles
 
                                 if (extraArgs[2].Equals("marker"))
                                 {
-                                    evolution = OnMarkerClick(overlayClick);
+                                    responseScript = OnMarkerClick(overlayClick);
                                 }
                                 else if (extraArgs[2].Equals("polyline"))
                                 {
-                                    evolution = OnPolylineClick(overlayClick);
+                                    responseScript = OnPolylineClick(overlayClick);
                                 }
                                 else if (extraArgs[2].Equals("polygon"))
                                 {
-                                    evolution = OnPolygonClick(overlayClick);
+                                    responseScript = OnPolygonClick(overlayClick);
                                 }
                             }
                             #endregion
@@ -1311,7 +1311,7 @@ namespace Subgurim.Controles
                             GAjaxServerEventArgs mapLoad = new GAjaxServerEventArgs(commonArgs);
                             this.store = mapLoad.store;
 
-                            evolution = OnMapLoad(mapLoad);
+                            responseScript = OnMapLoad(mapLoad);
                         }
                         break;
                     #endregion
@@ -1323,7 +1323,7 @@ namespace Subgurim.Controles
                             GAjaxServerEventArgs moveStart = new GAjaxServerEventArgs(commonArgs);
                             this.store = moveStart.store;
 
-                            evolution = OnMoveStart(moveStart);
+                            responseScript = OnMoveStart(moveStart);
                         }
                         break;
 
@@ -1335,7 +1335,7 @@ namespace Subgurim.Controles
                             GAjaxServerEventArgs moveEnd = new GAjaxServerEventArgs(commonArgs);
                             this.store = moveEnd.store;
 
-                            evolution = OnMoveEnd(moveEnd);
+                            responseScript = OnMoveEnd(moveEnd);
                         }
                         break;
                     #endregion
@@ -1346,7 +1346,7 @@ namespace Subgurim.Controles
                             GAjaxServerEventArgs dragStart = new GAjaxServerEventArgs(commonArgs);
                             this.store = dragStart.store;
 
-                            evolution = OnDragStart(dragStart);
+                            responseScript = OnDragStart(dragStart);
                         }
                         break;
                     #endregion
@@ -1357,7 +1357,7 @@ namespace Subgurim.Controles
                             GAjaxServerEventArgs dragEnd = new GAjaxServerEventArgs(commonArgs);
                             this.store = dragEnd.store;
 
-                            evolution = OnDragEnd(dragEnd);
+                            responseScript = OnDragEnd(dragEnd);
                         }
                         break;
                     #endregion
@@ -1368,7 +1368,7 @@ namespace Subgurim.Controles
                             GAjaxServerEventMapArgs typeChanged = new GAjaxServerEventMapArgs(commonArgs, extraArgs[0]);
                             this.store = typeChanged.store;
 
-                            evolution = OnMapTypeChanged(typeChanged);
+                            responseScript = OnMapTypeChanged(typeChanged);
                         }
                         break;
                     #endregion
@@ -1379,7 +1379,7 @@ namespace Subgurim.Controles
                             GAjaxServerEventZoomArgs zoom = new GAjaxServerEventZoomArgs(commonArgs, extraArgs[0], extraArgs[1]);
                             this.store = zoom.store;
 
-                            evolution = OnZoomEnd(zoom);
+                            responseScript = OnZoomEnd(zoom);
                         }
                         break;
                     #endregion
@@ -1390,7 +1390,7 @@ namespace Subgurim.Controles
                             GAjaxServerEventOtherArgs others = new GAjaxServerEventOtherArgs(commonArgs, extraArgs);
                             this.store = others.store;
 
-                            evolution = OnServerEvent(others);
+                            responseScript = OnServerEvent(others);
                         }
                         break;
                     #endregion
@@ -1398,17 +1398,17 @@ namespace Subgurim.Controles
             }
             catch (Exception ex)
             {
-                evolution = string.Format("alert('AJAX Error: {0}');", HttpUtility.JavaScriptStringEncode(ex.Message));
+                responseScript = string.Format("alert('AJAX Error: {0}');", HttpUtility.JavaScriptStringEncode(ex.Message));
             }
 
             if (IsAjaxPostBack)
             {
-                printOnScreen(evolution);
+                printOnScreen(responseScript);
             }
             else
             {
                 this.contextInsideJS = new StringBuilder();
-                contextInsideJS.Append(evolution);
+                contextInsideJS.Append(responseScript);
             }
         }
 

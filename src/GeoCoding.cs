@@ -149,7 +149,7 @@ namespace Subgurim.Controles
              * directive()
              *  - setBaseCountryCode("option1")
              *      
-             *  - setViewport(new GLatLbgBounds(new GLatLng(27.94, -15.33), new GLatLng(29.19, -16.35)))
+             *  - setViewport(new GLatLngBounds(new GLatLng(27.94, -15.33), new GLatLng(29.19, -16.35)))
              * 
              */ 
 
