@@ -22,7 +22,8 @@ namespace Subgurim.Controles
         {
             get { return _javascript_goTo; }
             set { _javascript_goTo = value; }
-        } public int delta_x { get { return this._x; } set { this._x = value; } }
+        }
+        public int delta_x { get { return this._x; } set { this._x = value; } }
         public int delta_y { get { return this._y; } set { this._y = value; } }
         private int _deltaMiliseconds;
         private GLatLng _goTo;

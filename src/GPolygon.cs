@@ -270,9 +270,9 @@ namespace Subgurim.Controles
 				double angle = sidesAngle * i * Math.PI / 180.00 + inclination;
 				// The radius is in degrees of latitude and longitude, so away from the equator the
 				// shape looks stretched east to west.
-				double pointX = center.lat + radius * Math.Cos(angle);
-				double pointY = center.lng + radius * Math.Sin(angle);
-				points.Add(new GLatLng(pointX, pointY));
+				double pointLat = center.lat + radius * Math.Cos(angle);
+				double pointLng = center.lng + radius * Math.Sin(angle);
+				points.Add(new GLatLng(pointLat, pointLng));
 			}
 		}
 

@@ -103,8 +103,7 @@ namespace Subgurim.Controles
 			maxZoomLevel = maxZoomLevel > maxLevel ? maxLevel : maxZoomLevel;
 			#endregion
 
-			int[] key;
-			key = new int[] { minZoomLevel, maxZoomLevel };
+			int[] key = new int[] { minZoomLevel, maxZoomLevel };
 
 			if (ContainerGMarker.ContainsKey(key))
 				ContainerGMarker[key].AddRange(markers);
@@ -140,8 +139,7 @@ namespace Subgurim.Controles
 			maxZoomLevel = maxZoomLevel > maxLevel ? maxLevel : maxZoomLevel;
 			#endregion
 
-			int[] key;
-			key = new int[] { minZoomLevel, maxZoomLevel };
+			int[] key = new int[] { minZoomLevel, maxZoomLevel };
 
 			if (ContainerInfoWindow.ContainsKey(key))
 				ContainerInfoWindow[key].AddRange(infowindows);
@@ -174,8 +172,7 @@ namespace Subgurim.Controles
 			maxZoomLevel = maxZoomLevel > maxLevel ? maxLevel : maxZoomLevel;
 			#endregion
 
-			int[] key;
-			key = new int[] { minZoomLevel, maxZoomLevel };
+			int[] key = new int[] { minZoomLevel, maxZoomLevel };
 
 			if (ContainerInfoWindowTabs.ContainsKey(key))
 				ContainerInfoWindowTabs[key].AddRange(infowindowtabs);

@@ -162,9 +162,7 @@ namespace Subgurim.Controles {
             }
 
             string param_options = options.ToString(GetType());
-            param_options = b_param ? "," + param_options : param_options;
-
-            return param_options;
+            return b_param ? "," + param_options : param_options;
         }
     }
 }
